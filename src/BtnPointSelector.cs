@@ -1,0 +1,38 @@
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Input;
+using ArcGIS.Core.Geometry;
+using ArcGIS.Desktop.Framework.Threading.Tasks;
+using ArcGIS.Desktop.Mapping;
+
+namespace ArcsForGISESRIPro25
+{
+    class BtnPointSelector : MapTool
+    {
+
+        protected override void OnToolMouseDown(MapViewMouseButtonEventArgs e)
+        {
+            if (e.ChangedButton == MouseButton.Left)
+                e.Handled = true;
+        }
+
+
+        protected override Task HandleMouseDownAsync(MapViewMouseButtonEventArgs e)
+        {
+            return QueuedTask.Run(() =>
+            {
+
+                //Convert Cient point to Map Point
+                MapPoint mapPoint = MapView.Active.ClientToMap(e.ClientPoint);
+
+                MapPoint mapPointWebMercery = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
+
+                OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercery, 0, false);
+
+                openChartTabDialog.ShowDialog();
+
+            });
+        }
+
+    }
+}
