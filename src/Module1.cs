@@ -1,0 +1,8 @@
+using ArcGIS.Desktop.Framework.Contracts;
+
+namespace ArcsForGISESRIPro25
+{
+    class Module1 : Module
+    {
+    }
+}
