@@ -17,21 +17,21 @@ namespace ArcsForGISESRIPro25
         }
 
 
-        protected override Task HandleMouseDownAsync(MapViewMouseButtonEventArgs e)
+        protected override async Task HandleMouseDownAsync(MapViewMouseButtonEventArgs e)
         {
-            return QueuedTask.Run(() =>
+            MapPoint mapPointWebMercery = null;
+            await QueuedTask.Run(() =>
             {
 
                 //Convert Cient point to Map Point
                 MapPoint mapPoint = MapView.Active.ClientToMap(e.ClientPoint);
 
-                MapPoint mapPointWebMercery = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
-
-                OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercery, 0, false);
-
-                openChartTabDialog.ShowDialog();
-
+                mapPointWebMercery = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
             });
+
+            OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercery, 0, false);
+
+            openChartTabDialog.ShowDialog();
         }
 
     }

@@ -50,11 +50,7 @@ namespace ArcGIS.Desktop.Framework.Threading.Tasks
 {
     public static class QueuedTask
     {
-        public static Task Run(Action action)
-        {
-            action();
-            return Task.CompletedTask;
-        }
+        public static Task Run(Action action) { action(); return Task.CompletedTask; }
     }
 }
 
