@@ -19,17 +19,17 @@ namespace ArcsForGISESRIPro25
 
         protected override async Task HandleMouseDownAsync(MapViewMouseButtonEventArgs e)
         {
-            MapPoint mapPointWebMercery = null;
+            MapPoint mapPointWebMercator = null;
             await QueuedTask.Run(() =>
             {
 
-                //Convert Cient point to Map Point
+                //Convert Client point to Map Point
                 MapPoint mapPoint = MapView.Active.ClientToMap(e.ClientPoint);
 
-                mapPointWebMercery = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
+                mapPointWebMercator = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
             });
 
-            OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercery, 0, false);
+            OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercator, 0, false);
 
             openChartTabDialog.ShowDialog();
         }
