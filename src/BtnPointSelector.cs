@@ -29,9 +29,9 @@ namespace ArcsForGISESRIPro25
                 mapPointWebMercator = (MapPoint)GeometryEngine.Instance.Project(mapPoint, SpatialReferenceBuilder.CreateSpatialReference(3857));
             });
 
-            OpenChartDialog openChartTabDialog = new OpenChartDialog(mapPointWebMercator, 0, false);
+            OpenChartDialog openChartDialog = new OpenChartDialog(mapPointWebMercator, 0, false);
 
-            openChartTabDialog.ShowDialog();
+            openChartDialog.ShowDialog();
         }
 
     }
